@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Tapped is the only member, so it is also the default value.
+/// </summary>
+public enum BallState
+{
+    Tapped
+}
+
+[Serializable]
+public enum ButtonType
+{
+	Circle,
+	Rect
+}

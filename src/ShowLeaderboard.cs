@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+
+public class ShowLeaderboard : MonoBehaviour
+{
+
+    public ShowLeaderboard()
+    {
+
+    }
+
+    public void Show()
+    {
+    }
+}
