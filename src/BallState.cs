@@ -8,10 +8,3 @@ public enum BallState
 {
     Tapped
 }
-
-[Serializable]
-public enum ButtonType
-{
-	Circle,
-	Rect
-}

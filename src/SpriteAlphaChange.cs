@@ -1,5 +1,4 @@
 using UnityEngine;
-using PowerCollections;
 
 public class SpriteAlphaChange : MonoBehaviour
 {
