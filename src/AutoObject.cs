@@ -18,6 +18,7 @@ public class AutoObject : MonoBehaviour
     /// first.
     /// </summary>
     public OrderedBag<float> _delays = new OrderedBag<float>();
+    public OrderedBag<float> _deactivateDelays = new OrderedBag<float>();
 
     public void Activate(float pDelay = 0f)
     {
@@ -39,9 +40,7 @@ public class AutoObject : MonoBehaviour
             InternalDeactivate();
         } else
         {
-            // A delayed Deactivate is queued in the same bag, and Update activates the object when
-            // the time comes.
-            _delays.Add(Time.time + pDelay);
+            _deactivateDelays.Add(Time.time + pDelay);
         }
 
     }
@@ -66,6 +65,11 @@ public class AutoObject : MonoBehaviour
             Activate();
             _delays.RemoveFirst();
         }
+        while (_deactivateDelays.Count > 0 && Time.time >= _deactivateDelays.GetFirst())
+        {
+            Deactivate();
+            _deactivateDelays.RemoveFirst();
+        }
     }
 
     protected virtual void OnActivate()
@@ -82,6 +86,7 @@ public class AutoObject : MonoBehaviour
     {
         // Cancels every pending delayed call before the subclass reset runs.
         _delays.Clear();
+        _deactivateDelays.Clear();
         _delayingActivate = false;
         _active = false;
         OnReset();

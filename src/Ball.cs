@@ -51,9 +51,11 @@ public class Ball : MonoBehaviour {
 
     public void ChangeToRing()
     {
+        _spriteRenderer.sprite = Ring;
     }
     public void ChangeToCircle()
     {
+        _spriteRenderer.sprite = Circle;
     }
 
     void OnTriggerEnter2D(Collider2D pCollider)
@@ -61,6 +63,7 @@ public class Ball : MonoBehaviour {
         if (pCollider.tag == "TapArea")
         {
             Tappable = true;
+            BallEnterImpact.Spawn(transform.position);
         }
         if (pCollider.tag == "DeleteArea")
         {
@@ -108,6 +111,7 @@ public class Ball : MonoBehaviour {
 
     public void StartIngameTutorial()
     {
+        _startIngameTutorial = true;
     }
 
     private void InternalStartIngameTutorial()

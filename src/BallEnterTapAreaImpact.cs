@@ -33,6 +33,7 @@ public class BallEnterTapAreaImpact : MonoBehaviour {
         Color c = new Color(1f, 1f, 1f, StartAlpha);
         _canvasRenderer.SetColor(c);
         _curAlpha = StartAlpha;
+        _curScale = StartScale;
         transform.position = pPos;
     }
 
@@ -56,8 +57,8 @@ public class BallEnterTapAreaImpact : MonoBehaviour {
                 _curScale = TargetScale;
             }
 
-            // The scale vector is computed but never assigned to the transform.
             Vector3 scaleVec = new Vector3(_curScale, _curScale, 1f);
+            transform.localScale = scaleVec;
 
             if (Time.time >= _spawnTime + LifeTime)
             {
@@ -66,6 +67,7 @@ public class BallEnterTapAreaImpact : MonoBehaviour {
                 _curAlpha = 0f;
                 _curScale = StartScale;
                 scaleVec = new Vector3(_curScale, _curScale, 1f);
+                transform.localScale = scaleVec;
             }
         }
     }

@@ -16,6 +16,7 @@ public class NSocial : MonoBehaviour {
 	}
 
 	private void ROFLOL() {
+		Social.localUser.Authenticate(ProcessAuthentication);
 	}
 	
 	private void AndroidReport(bool pSuccess) {

@@ -11,5 +11,6 @@ public class ShowLeaderboard : MonoBehaviour
 
     public void Show()
     {
+        Social.ShowLeaderboardUI();
     }
 }
