@@ -121,12 +121,11 @@ public static class Scenes
         delay.Sphere3 = balls[2];
         Collider("LoadingFloor", "LoadingFloor", 0f, -100f);
 
-        GameObject ads = Make("AdManager", 0f, 0f);
-        ChartboostProvider chartboost = ads.AddComponent<ChartboostProvider>();
+        ChartboostProvider chartboost = Make("Chartboost", 0f, 0f).AddComponent<ChartboostProvider>();
         chartboost.Name = "Chartboost";
         chartboost.ProvideVideoAds = true;
         chartboost.ProvideStaticInterstitials = true;
-        ads.AddComponent<AdManager>().AdProviders = new AdProvider[] { chartboost };
+        Make("AdManager", 0f, 0f).AddComponent<AdManager>().AdProviders = new AdProvider[] { chartboost };
 
         GameObject socialObject = Make("SocialManager", 0f, 0f);
         ReignSocialGaming reignSocial = socialObject.AddComponent<ReignSocialGaming>();
@@ -194,6 +193,7 @@ public static class Scenes
         HighScore highScore = highScoreObject.AddComponent<HighScore>();
         highScore.VerticalMoving = highScoreVertical;
         highScore.AlphaChange = highScoreAlpha;
+        highScore.Speed = 1000f;
         NButtonContainer highScoreButton = Button(highScoreObject, ButtonType.Rect, 600f, 150f, highScore, "ButtonClick");
 
         Sprite[] musicSprites = { Blank("MusicOn"), Blank("MusicOff") };
