@@ -23,7 +23,6 @@ namespace ChartboostSDK
     public static class Chartboost
     {
         public static bool AutoCacheAds;
-        public static int InterstitialsShown;
 
         public static void Create()
         {
@@ -36,7 +35,6 @@ namespace ChartboostSDK
 
         public static void showInterstitial(CBLocation location)
         {
-            InterstitialsShown++;
             EngineHost.Print("Ad: interstitial shown at " + location);
         }
     }

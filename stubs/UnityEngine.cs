@@ -229,11 +229,6 @@ namespace UnityEngine
             }
         }
 
-        public int childCount
-        {
-            get { return _children.Count; }
-        }
-
         /// <summary>
         /// Translation only: the parents' rotations and scales don't move their children.
         /// </summary>

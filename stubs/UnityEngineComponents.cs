@@ -131,7 +131,6 @@ namespace UnityEngine
     {
         float _volume = 1f;
 
-        public AudioClip clip;
         public float pitch = 1f;
         public int playCount;
 
@@ -261,18 +260,11 @@ namespace UnityEngine.SocialPlatforms
 {
     public interface ILocalUser
     {
-        bool authenticated { get; }
-
         void Authenticate(Action<bool> callback);
     }
 
     class LocalUser : ILocalUser
     {
-        public bool authenticated
-        {
-            get { return true; }
-        }
-
         public void Authenticate(Action<bool> callback)
         {
             callback(true);
