@@ -155,7 +155,7 @@ public static class Scenes
 
     static void Game()
     {
-        GameObject cameraObject = Make("Main Camera", 0f, 0f);
+        GameObject cameraObject = Make("Camera", 0f, 0f);
         cameraObject.tag = "MainCamera";
         cameraObject.AddComponent<Camera>();
         cameraObject.AddComponent<GameCamera>().TargetAspect = 4f / 3f;
