@@ -19,6 +19,8 @@ public static class Program
                 Commands.Run(line);
             }
         }
+        // The engine writes the prefs to disk when the application ends.
+        PlayerPrefs.Save();
         if (Application.QuitRequested)
         {
             EngineHost.Print("quit");

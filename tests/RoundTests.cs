@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
@@ -57,29 +58,26 @@ public class RoundTests
     public void TheHighScoreShowsEachStatInTurnAndAllAreReadBackAtTheNextStart()
     {
         string prefs = Path.Combine(Path.GetTempPath(), "stats-prefs-" + System.Guid.NewGuid() + ".txt");
-        Play.Boot(prefs);
-        Play.Run("tap 600 700", "wait 1.2");
-        Play.Round();
-        Play.Run("enter Ball TapArea", "tap 600 700", "wait 0.4", "hit Ball Horizontal", "hit Ball Horizontal", "wait 1");
-        SkillShot game = Play.Game;
-        Text text = game.HighScoreText;
-        Assert.Equal("HIGHSCORE 1", text.text);
-        Play.Run("tap 1124 168", "wait 0.7");
-        Assert.Equal("TIME " + HighScore.OString(Mathf.Floor(game.AllGameTime).ToString()), text.text);
-        foreach (string stat in new[] { "ROUNDS 2", "AVERAGE O.5", "BOUNCED 4", "HIGHSCORE 1" })
+        string round = "enter Ball TapArea\ntap 600 700\nwait 0.4\nhit Ball Vertical\nhit Ball Horizontal\nhit Ball Horizontal\nwait 1\n";
+        string stat = "tap 1124 168\nwait 0.7\n";
+        // Two rounds of one point each: the second is no new high score, so nothing in the scripts
+        // saves its Average100 entry; the engine's write at the end of the program does.
+        Play.Reset();
+        Console.SetIn(new StringReader("wait 2.5\ntap 600 700\nwait 1.5\n" + round + round + stat + stat + stat + stat + stat));
+        Program.Main(new[] { prefs });
+        foreach (string text in new[] { "TIME ", "ROUNDS 2", "AVERAGE 1", "BOUNCED 4" })
         {
-            Play.Run("tap 1124 168", "wait 0.7");
-            Assert.Equal(stat, text.text);
+            Assert.True(Play.Saw("HighScore: " + text), text);
         }
         float time = PlayerPrefs.GetFloat("GameTime");
 
         Play.Boot(prefs);
         File.Delete(prefs);
-        game = Play.Game;
+        SkillShot game = Play.Game;
         Assert.Equal(2, game.RoundsPlayed);
         Assert.Equal(4, game.TimesBounced);
         Assert.True(game.AllGameTime > time);
-        Assert.Equal(0.5f, game.Average100Stat);
+        Assert.Equal(1f, game.Average100Stat);
         Assert.Equal("HIGHSCORE 1", game.HighScoreText.text);
     }
 }
