@@ -72,7 +72,7 @@ public class AdManager : MonoBehaviour
     {
         for (int i = 0; i < pArray.Length; i++)
         {
-            pDict.Add(pArray[i].Name, pArray[i]);
+            pDict[pArray[i].Name] = pArray[i];
         }
     }
 
@@ -80,7 +80,7 @@ public class AdManager : MonoBehaviour
     {
         if (pName == string.Empty)
         {
-            for (int i = 0; i < StaticInterstitialProviders.Length; i++)
+            if (StaticInterstitialProviders.Length > 0)
             {
                 int index = Random.Range(0, StaticInterstitialProviders.Length);
                 StaticInterstitialProviders[index].ShowStaticInterstitial();
@@ -106,9 +106,12 @@ public class AdManager : MonoBehaviour
     {
         if (pName == string.Empty)
         {
-            int index = Random.Range(0, VideoAdProviders.Length);
-            Debug.Log("showing ad by " + VideoAdProviders[index].name);
-            VideoAdProviders[index].ShowVideoAd();
+            if (VideoAdProviders.Length > 0)
+            {
+                int index = Random.Range(0, VideoAdProviders.Length);
+                Debug.Log("showing ad by " + VideoAdProviders[index].name);
+                VideoAdProviders[index].ShowVideoAd();
+            }
         }
         else
         {

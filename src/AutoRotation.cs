@@ -52,9 +52,9 @@ public class AutoRotation : AutoAction {
             {
                 _maxRot = _maxRot % 360f;
             }
-            // The two possible arc lengths add up to 360; for example 30 to 300 gives 270 one way
-            // and 90 the other.
-            float deltaRot = Mathf.Abs(_maxRot - _startRot);
+            // deltaRot is the forward arc and otherRot the backward one, adding up to 360; for
+            // example 30 to 300 gives 270 forward and 90 back, and 300 to 30 gives 90 forward.
+            float deltaRot = (_maxRot - _startRot + 360f) % 360f;
             float otherRot = 360 - deltaRot;
             var rotCalc = CalcShortestRotDirection(_startRot, _maxRot);
             if (!rotCalc)

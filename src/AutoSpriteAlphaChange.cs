@@ -21,10 +21,13 @@ public class AutoSpriteAlphaChange : AutoAction {
     protected override void OnReset()
     {
         // Restores the alpha captured by the last Start before the fields are cleared; Start then
-        // reads the restored value.
-        Color c = _spriteRenderer.color;
-        c.a = _startAlpha;
-        _spriteRenderer.color = c;
+        // reads the restored value. Before any Start there is nothing to restore.
+        if (_spriteRenderer != null)
+        {
+            Color c = _spriteRenderer.color;
+            c.a = _startAlpha;
+            _spriteRenderer.color = c;
+        }
 
         _curAlpha = 0f;
         _startAlpha = 0f;

@@ -119,7 +119,7 @@ public class ReignSocialGaming : SocialGamingProvider
     {
         if (WaitingToCheckReports == true)
         {
-            if (Time.time > CheckReportTime)
+            if (Time.time > CheckReportTime && _reporting == false)
             {
                 WaitingToCheckReports = false;
                 CheckReports();

@@ -87,15 +87,15 @@ public class SingleTriangleMosaic : MonoBehaviour
                         uvs[count + 5] = uvs[count + 3];
                     }
 
+                    c[count] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), 255);
+                    c[count + 1] = c[count];
+                    c[count + 2] = c[count];
+                    c[count + 3] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), 255);
+                    c[count + 4] = c[count + 3];
+                    c[count + 5] = c[count + 3];
+
                     count+=6;
                 }
-
-                c[count] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), 255);
-                c[count + 1] = c[count];
-                c[count + 2] = c[count];
-                c[count + 3] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), 255);
-                c[count + 4] = c[count + 3];
-                c[count + 5] = c[count + 3];
             }
         }
 
@@ -111,7 +111,7 @@ public class SingleTriangleMosaic : MonoBehaviour
         if (Time.time > lastUpdate + 1)
         {
             lastUpdate = Time.time;
-            Color32[] colo = new Color32[12 * 10 * 6];
+            Color32[] colo = _meshFilter.mesh.colors32;
             int count = 0;
             for (int j = 0; j < 11; j++)
             {

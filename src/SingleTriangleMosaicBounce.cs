@@ -125,17 +125,17 @@ public class SingleTriangleMosaicBounce : MonoBehaviour
 
 					}
 
+					colors[v] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)255);
+					colors[v+1] = colors[v];
+					colors[v+2] = colors[v];
+
+					colors[v+3] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)255);
+					colors[v+4] = colors[v+3];
+					colors[v+5] = colors[v+3];
+
 					v += 6;
 				}
 				
-				colors[v] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)255);
-				colors[v+1] = colors[v];
-				colors[v+2] = colors[v];
-
-				colors[v+3] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)255);
-				colors[v+4] = colors[v+3];
-				colors[v+5] = colors[v+3];
-
 
 
 

@@ -27,7 +27,7 @@ public class LooksTests
         Assert.Equal(new[] { 0, 10, 11, 0, 11, 1 }, triangles.indices[..6]);
         Mesh single = Play.Get<MeshFilter>("SingleTriangleMosaic").mesh;
         Assert.Equal(new Vector3(-0.5f, 1f, 0f), single.vertices[1]);
-        Assert.Equal(720, single.colors32.Length);
+        Assert.Equal(single.vertices.Length, single.colors32.Length);
         Mesh bounce = Play.Get<MeshFilter>("SingleTriangleMosaicBounce").mesh;
         Assert.Equal(new Vector2(200f / 512f, 0f), bounce.uv[3]);
 

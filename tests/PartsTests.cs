@@ -81,6 +81,28 @@ public class PartsTests
         Assert.Equal(0.2f, change.ToChange.color.a);
     }
 
+    [Fact]
+    public void AutoSpriteAlphaChangeResetBeforeStartKeepsTheAlphaThenFadesToItsTargetAndBack()
+    {
+        AutoSpriteAlphaChange fade = null;
+        Play.Scene(() =>
+        {
+            GameObject check = new GameObject("Check");
+            check.AddComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0.5f);
+            fade = check.AddComponent<AutoSpriteAlphaChange>();
+            fade.TargetAlpha = 1f;
+            fade.Speed = 2f;
+        });
+        SpriteRenderer sprite = fade.GetComponent<SpriteRenderer>();
+        fade.Reset();
+        fade.Activate();
+        Play.Frames(0.3f);
+        Assert.Equal(1f, sprite.color.a);
+        fade.Activate();
+        Play.Frames(0.3f);
+        Assert.Equal(0.5f, sprite.color.a);
+    }
+
     [Theory]
     [InlineData(true, 100f)]
     [InlineData(false, 280f)]
@@ -126,6 +148,14 @@ public class PartsTests
         rotation.Activate();
         Play.Frames(1.1f);
         Assert.Equal(30f, rotation.transform.localRotation.eulerAngles.z);
+
+        rotation.Reset();
+        rotation.transform.localRotation = Quaternion.Euler(0f, 0f, 300f);
+        rotation.DeltaRotation = 90f;
+        rotation.Activate();
+        Play.Frames(1.1f);
+        Assert.Equal(30f, rotation.transform.localRotation.eulerAngles.z);
+        Assert.False(rotation._active);
     }
 
     [Fact]
@@ -384,15 +414,24 @@ public class PartsTests
     }
 
     [Fact]
-    public void AdManagerShowsByNameAndLogsAnUnknownName()
+    public void AdManagerShowsOneAdByNameOrAtRandomLogsAnUnknownNameAndLoadsASecondTime()
     {
-        Play.Scene(() =>
+        System.Action build = () =>
         {
-            ChartboostProvider provider = new GameObject("Chartboost").AddComponent<ChartboostProvider>();
-            provider.Name = "Chartboost";
-            provider.ProvideVideoAds = true;
-            new GameObject("Ads").AddComponent<AdManager>().AdProviders = new AdProvider[] { provider };
-        });
+            string[] names = { "Chartboost", "Static1", "Static2" };
+            AdProvider[] providers = new AdProvider[3];
+            for (int i = 0; i < 3; i++)
+            {
+                providers[i] = new GameObject(names[i]).AddComponent<ChartboostProvider>();
+                providers[i].Name = names[i];
+                providers[i].ProvideVideoAds = i == 0;
+                providers[i].ProvideStaticInterstitials = i > 0;
+            }
+            new GameObject("Ads").AddComponent<AdManager>().AdProviders = providers;
+        };
+        Play.Scene(build);
+        Play.Frames(0.02f);
+        EngineHost.LoadScene(build);
         Play.Frames(0.02f);
         AdManager.ShowVideoAd("Chartboost");
         Assert.True(Play.Saw("Ad: interstitial shown at Default"));
@@ -400,5 +439,8 @@ public class PartsTests
         Assert.True(Play.Saw("ERROR no ad provider found with name Chartboost"));
         AdManager.ShowVideoAd("Nobody");
         Assert.True(Play.Saw("ERROR no ad provider found with name Nobody"));
+        Play.Printed.Clear();
+        AdManager.ShowStaticInterstitial();
+        Assert.Single(Play.Printed, line => line.Contains("Ad: interstitial shown"));
     }
 }
