@@ -285,15 +285,15 @@ public class Ball : MonoBehaviour {
             // scale snaps to the target.
             float signum = Mathf.Sign(dist);
             float add = signum * ScaleSpeed * Time.deltaTime;
-            float _newScale = transform.localScale.x;
-            _newScale += add;
-            transform.localScale = new Vector3(_newScale, _newScale, _newScale);
+            float newScale = transform.localScale.x;
+            newScale += add;
+            transform.localScale = new Vector3(newScale, newScale, newScale);
             dist = TargetScale - transform.localScale.x;
             if (Mathf.Sign(dist) != signum)
             {
                 Scaling = false;
-                _newScale = TargetScale;
-                transform.localScale = new Vector3(_newScale, _newScale, _newScale);
+                newScale = TargetScale;
+                transform.localScale = new Vector3(newScale, newScale, newScale);
             }
         }
 

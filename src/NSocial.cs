@@ -4,7 +4,7 @@ using UnityEngine.SocialPlatforms;
 public class NSocial : MonoBehaviour {
 
 	void Start () {
-		ROFLOL();
+		Authenticate();
 	}
 
 	private void AGSReadyHandler() {
@@ -15,7 +15,7 @@ public class NSocial : MonoBehaviour {
 
 	}
 
-	private void ROFLOL() {
+	private void Authenticate() {
 		Social.localUser.Authenticate(ProcessAuthentication);
 	}
 	

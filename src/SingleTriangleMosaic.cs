@@ -111,25 +111,25 @@ public class SingleTriangleMosaic : MonoBehaviour
         if (Time.time > lastUpdate + 1)
         {
             lastUpdate = Time.time;
-            Color32[] colo = _meshFilter.mesh.colors32;
+            Color32[] colors = _meshFilter.mesh.colors32;
             int count = 0;
             for (int j = 0; j < 11; j++)
             {
                 for (int k = 0; k < 10; k++)
                 {
-                    colo[count] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), 255);
-                    colo[count + 1] = colo[count];
-                    colo[count + 2] = colo[count];
-                    colo[count + 3] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), 255);
-                    colo[count + 4] = colo[count + 3];
-                    colo[count + 5] = colo[count + 3];
+                    colors[count] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), 255);
+                    colors[count + 1] = colors[count];
+                    colors[count + 2] = colors[count];
+                    colors[count + 3] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), 255);
+                    colors[count + 4] = colors[count + 3];
+                    colors[count + 5] = colors[count + 3];
 
                     count += 6;
                 }
             }
 
 
-            _meshFilter.mesh.colors32 = colo;
+            _meshFilter.mesh.colors32 = colors;
         }
         
 

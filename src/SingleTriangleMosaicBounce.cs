@@ -38,7 +38,7 @@ public class SingleTriangleMosaicBounce : MonoBehaviour
 		
 		float offset = 0;
 		
-		float okok = 0;
+		float rowShift = 0;
 		for (int y = 0; y < 40; ++y)
 		{
 			// Each row sits one unit above the previous, so y doubles as the row height.
@@ -47,11 +47,11 @@ public class SingleTriangleMosaicBounce : MonoBehaviour
 			// and below.
 			if (y % 2 == 0)
 			{
-				okok = 0;
+				rowShift = 0;
 			}
 			else
 			{
-				okok = -0.5f;
+				rowShift = -0.5f;
 			}
 			for (int x = 0; x < 40; ++x)
 			{

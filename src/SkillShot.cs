@@ -261,9 +261,9 @@ public class SkillShot : MonoBehaviour {
 		// alpha.
 		for(int i = 0; i < 5; i++)
 		{
-			Color temp2 = TextTutAC[i].ToChange.color;
-			temp2.a = 0;
-			TextTutAC[i].ToChange.color = temp2;
+			Color textColor = TextTutAC[i].ToChange.color;
+			textColor.a = 0;
+			TextTutAC[i].ToChange.color = textColor;
 			TextTutAC[i]._curAlpha = 0;
 			if (i == 1)
 			{
