@@ -69,7 +69,7 @@ public class BallTap : MonoBehaviour
                     _touchReset = false;
                     if (Input.GetTouch(0).phase == TouchPhase.Began)
                     {
-                        Vector2 pos = (Vector2)Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+                        Vector2 pos = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
                         // Only taps inside this world-space rectangle launch the ball.
                         if (pos.x > -900f && pos.x < -100f && pos.y > -580f && pos.y < 420f)
                         {

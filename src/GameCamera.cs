@@ -8,7 +8,7 @@ public class GameCamera : MonoBehaviour
 
 	void Start ()
 	{
-		float screenAspect = (float)Screen.width / (float)Screen.height;
+		float screenAspect = (float)Screen.width / Screen.height;
 
 		float scaleHeight = screenAspect / TargetAspect;
 

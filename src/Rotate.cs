@@ -74,12 +74,7 @@ public class Rotate : MonoBehaviour
 			}
 
 			//Apply rotation
-			Vector3	newRot = new Vector3(
-				0,
-				0,
-				CurrentRot
-				);
-			_rTransform.rotation = Quaternion.Euler(newRot.x, newRot.y, newRot.z);
+			_rTransform.rotation = Quaternion.Euler(0, 0, CurrentRot);
 		}
 	}
 }

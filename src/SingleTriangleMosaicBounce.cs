@@ -125,11 +125,11 @@ public class SingleTriangleMosaicBounce : MonoBehaviour
 
 					}
 
-					colors[v] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)255);
+					colors[v] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), 255);
 					colors[v+1] = colors[v];
 					colors[v+2] = colors[v];
 
-					colors[v+3] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)255);
+					colors[v+3] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0, 255), (byte)Random.Range(0, 255), 255);
 					colors[v+4] = colors[v+3];
 					colors[v+5] = colors[v+3];
 
@@ -211,9 +211,6 @@ public class SingleTriangleMosaicBounce : MonoBehaviour
 		sCur += sDelta * Time.deltaTime;
 		bCur += bDelta * Time.deltaTime;
 		
-		HSBColor tempHSBColor = new HSBColor(hCur, sCur, bCur);
-		Color temp = tempHSBColor.ToColor();
-		
-		BG.color = temp;
+		BG.color = new HSBColor(hCur, sCur, bCur).ToColor();
 	}
 }

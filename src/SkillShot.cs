@@ -473,7 +473,6 @@ public class SkillShot : MonoBehaviour {
 		// Average100Stat relies on.
 		Average100Stack.Dequeue();
 		Average100Stack.Enqueue(Score);
-		int[] temp2 = Average100Stack.ToArray();
 		PlayerPrefsX.SetIntArray("Average100", Average100Stack.ToArray());
 		SocialManager.ReportScore("HighScore", Score);
 		

@@ -61,7 +61,7 @@ public class SpriteAlphaChange : MonoBehaviour
 		Forward = false;
 		
 		_deltaEnd = (TargetAlpha - ToChange.color.a) / Speed;		
-		_endTime = Time.time + (Mathf.Abs(TargetAlpha - ToChange.color.a) / Speed);;
+		_endTime = Time.time + (Mathf.Abs(TargetAlpha - ToChange.color.a) / Speed);
 		
 		float diff = Mathf.Abs(TargetAlpha - ToChange.color.a);
 	

@@ -66,11 +66,11 @@ public class TriangleMosaic : MonoBehaviour
 				}
 
 				// Integer Random.Range excludes its maximum, so each channel runs from 0 to 254.
-				colors[i] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0,255), (byte)Random.Range(0,255), (byte)255);
+				colors[i] = new Color32((byte)Random.Range(0, 255), (byte)Random.Range(0,255), (byte)Random.Range(0,255), 255);
 				Debug.Log(colors[i]);
 				UVs[i] = new Vector2(0, 0);
 				norms[i] = new Vector3(0, 0, -1);
-				vertices[i++] = new Vector3((float)x + offset, top, 0);				
+				vertices[i++] = new Vector3(x + offset, top, 0);				
 			}
 		}
 		
