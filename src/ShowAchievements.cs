@@ -4,11 +4,6 @@ using UnityEngine.SocialPlatforms;
 public class ShowAchievements : MonoBehaviour
 {
 
-    public ShowAchievements()
-    {
-
-    }
-
     public void Show()
     {
         Social.ShowAchievementsUI();

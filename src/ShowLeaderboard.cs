@@ -4,11 +4,6 @@ using UnityEngine.SocialPlatforms;
 public class ShowLeaderboard : MonoBehaviour
 {
 
-    public ShowLeaderboard()
-    {
-
-    }
-
     public void Show()
     {
         Social.ShowLeaderboardUI();
