@@ -66,4 +66,23 @@ public class RulesTests
         Play.Frames(0.3f);
         Assert.Equal(new[] { "on 0.22", "on 0.32", "on 0.52" }, recorder.Calls);
     }
+
+    [Fact]
+    public void DelayedDeactivateDeactivatesWhenDueAndResetCancelsIt()
+    {
+        Recorder recorder = null;
+        Play.Scene(() => recorder = new GameObject("Recorder").AddComponent<Recorder>());
+        recorder.Activate();
+        recorder.Deactivate(0.21f);
+        Play.Frames(0.3f);
+        Assert.Equal(new[] { "on 0.00", "off 0.22" }, recorder.Calls);
+        Assert.False(recorder._active);
+        recorder.Activate();
+        recorder.Deactivate(0.21f);
+        recorder.Reset();
+        recorder.Activate();
+        Play.Frames(0.3f);
+        Assert.True(recorder._active);
+        Assert.Equal(4, recorder.Calls.Count);
+    }
 }

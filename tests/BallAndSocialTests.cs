@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class MendTests
+public class BallAndSocialTests
 {
     [Fact]
     public void IngameTutorialStopsTheBallOnceItIsAtOrAboveMinus40()
@@ -42,25 +42,6 @@ public class MendTests
         Play.Near(1.07f, impact.localScale.x, 0.05f);
         Play.Run("wait 1");
         Assert.Equal(1f, impact.localScale.x);
-    }
-
-    [Fact]
-    public void DelayedDeactivateDeactivatesWhenDueAndResetCancelsIt()
-    {
-        Recorder recorder = null;
-        Play.Scene(() => recorder = new GameObject("Recorder").AddComponent<Recorder>());
-        recorder.Activate();
-        recorder.Deactivate(0.21f);
-        Play.Frames(0.3f);
-        Assert.Equal(new[] { "on 0.00", "off 0.22" }, recorder.Calls);
-        Assert.False(recorder._active);
-        recorder.Activate();
-        recorder.Deactivate(0.21f);
-        recorder.Reset();
-        recorder.Activate();
-        Play.Frames(0.3f);
-        Assert.True(recorder._active);
-        Assert.Equal(4, recorder.Calls.Count);
     }
 
     [Fact]
