@@ -27,34 +27,34 @@ public class ReignIAPProvider : IAPProvider
         }
         created = true;
 
-        InAppPurchaseID[] inAppIDs = new InAppPurchaseID[1];
+        InAppPurchaseID[] iapss = new InAppPurchaseID[1];
 
-        inAppIDs[0] = new InAppPurchaseID(item1, 0.99m, "$", InAppPurchaseTypes.NonConsumable);
+        iapss[0] = new InAppPurchaseID(item1, 0.99m, "$", InAppPurchaseTypes.NonConsumable);
 
         InAppPurchaseDesc desc = new InAppPurchaseDesc();
 
         desc.Testing = pTestMode;
         desc.ClearNativeCache = false;
-        desc.Editor_InAppIDs = inAppIDs;
+        desc.Editor_InAppIDs = iapss;
 
         desc.WinRT_InAppPurchaseAPI = InAppPurchaseAPIs.MicrosoftStore;
-        desc.WinRT_MicrosoftStore_InAppIDs = inAppIDs;
+        desc.WinRT_MicrosoftStore_InAppIDs = iapss;
 
         desc.WP8_InAppPurchaseAPI = InAppPurchaseAPIs.MicrosoftStore;
-        desc.WP8_MicrosoftStore_InAppIDs = inAppIDs;
+        desc.WP8_MicrosoftStore_InAppIDs = iapss;
 
         desc.BB10_InAppPurchaseAPI = InAppPurchaseAPIs.BlackBerryWorld;
-        desc.BB10_BlackBerryWorld_InAppIDs = inAppIDs;
+        desc.BB10_BlackBerryWorld_InAppIDs = iapss;
 
         desc.iOS_InAppPurchaseAPI = InAppPurchaseAPIs.AppleStore;
-        desc.iOS_AppleStore_InAppIDs = inAppIDs;
+        desc.iOS_AppleStore_InAppIDs = iapss;
         desc.iOS_AppleStore_SharedSecretKey = string.Empty;
 
         desc.Android_InAppPurchaseAPI = InAppPurchaseAPIs.GooglePlay;
-        desc.Android_GooglePlay_InAppIDs = inAppIDs;
+        desc.Android_GooglePlay_InAppIDs = iapss;
         desc.Android_GooglePlay_Base64Key = GooglePlayBase64LicenceKey;
-        desc.Android_Amazon_InAppIDs = inAppIDs;
-        desc.Android_Samsung_InAppIDs = inAppIDs;
+        desc.Android_Amazon_InAppIDs = iapss;
+        desc.Android_Samsung_InAppIDs = iapss;
         desc.Android_Samsung_ItemGroupID = string.Empty;
 
         InAppPurchaseManager.Init(desc, Created);
